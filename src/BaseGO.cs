@@ -1,0 +1,17 @@
+/*
+ * A bare MonoBehaviour whose Start and Update methods do nothing.
+ */
+using UnityEngine;
+
+public class BaseGO : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}

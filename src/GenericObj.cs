@@ -1,0 +1,7 @@
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+public class GenericObj : Object
+{
+	public double savedX;
+}

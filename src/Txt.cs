@@ -1,0 +1,45 @@
+using TMPro;
+using UnityEngine;
+
+public class Txt : BaseObj
+{
+	public TextMeshProUGUI txt;
+
+	void Start()
+	{
+		
+	}
+
+	void Update()
+	{
+		
+	}
+
+	public string text
+	{
+		get
+		{
+			if (txt == null)
+			{
+				return "TXT WAS NULL";
+			}
+			else
+			{
+				return txt.text;
+			}
+		}
+		set
+		{
+			if (txt == null)
+			{
+				Util.trace("SET TEXT BUT WAS NULL");
+			}
+
+			txt.text = value;
+		}
+	}
+
+	public void SetStroke(string _color, double amt, double face)
+	{
+	}
+}
