@@ -1,14 +1,6 @@
 using UnityEngine;
-using UnityEngine.Events;
-using MoreMountains.NiceVibrations;
 
-public class BaseButton:BaseObj {
-	///
-	//	Vars
-	///
-	public string myType;
-	public GameObject imgContainer;
-
+public partial class BaseButton:BaseObj {
 	///
 	//	Setup
 	///

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using TMPro;
 
-public class BaseButton : BaseObj , IPointerDownHandler , IPointerUpHandler , IPointerClickHandler {
+public partial class BaseButton : BaseObj , IPointerDownHandler , IPointerUpHandler , IPointerClickHandler {
     public Txt txt;
     public GameObject imgContainer;
 

@@ -41,5 +41,8 @@ public class Txt : BaseObj
 
 	public void SetStroke(string _color, double amt, double face)
 	{
+		txt.outlineColor = Util.GetColor(_color);
+		txt.outlineWidth = (float)amt;
+		txt.fontMaterial.SetFloat("_FaceDilate", (float)face);
 	}
 }
