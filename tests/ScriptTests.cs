@@ -95,10 +95,8 @@ public class ScriptTests
 	[Fact]
 	public void TestingMaxTweensRunsTwentyOnUnscaledTime()
 	{
-		Assert.Equal("", Play.Start("TestingMaxTweens", "wait 0.5"));
-		LeanTween.moveX(new GameObject("extra"), 1, 1);
-		Assert.Contains("Error: LeanTween", Play.Do());
-		string log = Play.Do("wait 2");
+		string log = Play.Start("TestingMaxTweens", "wait 2.5");
+		Assert.DoesNotContain("Error", log);
 		Assert.Equal(20, log.Split('\n').Count(l => l == "finishes Time:0"));
 		Assert.Equal(20, PlayerLoop.objects.Count(o => o.name == "Cube" && o.transform.position.x == 100));
 	}

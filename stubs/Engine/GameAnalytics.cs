@@ -2,7 +2,7 @@
 // one line that tells what was sent.
 namespace GameAnalyticsSDK
 {
-	public enum GAProgressionStatus { Undefined, Start, Complete, Fail }
+	public enum GAProgressionStatus { Complete }
 
 	public static class GameAnalytics
 	{
