@@ -126,8 +126,9 @@ public static class Player
 		Button("questionButton", "helpBtn", overlay);
 		core.HelpPopup = Make("HelpPopup");
 		Button("closeHelp", "closeHelp", core.HelpPopup);
-		Make("Logger").AddComponent<Logger>();
-		Make("label", GameObject.Find("Logger")).AddComponent<TextMeshProUGUI>();
+		GameObject logger = Make("Logger");
+		logger.AddComponent<Logger>();
+		Make("label", logger).AddComponent<TextMeshProUGUI>();
 
 		GameObject car = Make("CarSender");
 		car.AddComponent<BaseButton>().myType = "car";
