@@ -1,6 +1,6 @@
 /*
- * A UI button built on BaseObj that creates its TextMeshPro label lazily and reports every click
- * to the game core with its myType string and itself.
+ * A UI button built on BaseObj that creates its TextMeshPro label lazily and, while touchable,
+ * reports each click to the game core with its myType string and itself.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -48,7 +48,6 @@ public partial class BaseButton : BaseObj , IPointerDownHandler , IPointerUpHand
     }
 
     public void OnPointerDown (PointerEventData pointerEventData){
-		// Only presses check touchable; OnPointerClick reports whatever its value.
 		if(!this.touchable){return;}
         Util.trace ("wiggly dwsoo");
     }
@@ -57,6 +56,7 @@ public partial class BaseButton : BaseObj , IPointerDownHandler , IPointerUpHand
     }
 
     public void OnPointerClick (PointerEventData pointerEventData){
+		if(!this.touchable){return;}
         GameGlobals.CoreInstance.ButtonClick(myType,this);
     }
 }

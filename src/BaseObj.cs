@@ -20,14 +20,13 @@ public class BaseObj : MonoBehaviour {
     if (_trans == null){
       SetTrans();
     }
-    return _trans.localRotation.z;
+    return _trans.localEulerAngles.z;
   } set{
     if (_trans == null){
       SetTrans();
     }
-    // Keeps x, y and w from the world rotation and puts the raw value into the quaternion's z
-    // component.
-    _trans.localRotation = new Quaternion(_trans.rotation.x, _trans.rotation.y, (float)value, _trans.rotation.w);
+    // Keeps the local x and y angles and turns the object to the value in degrees about z.
+    _trans.localEulerAngles = new Vector3(_trans.localEulerAngles.x, _trans.localEulerAngles.y, (float)value);
   }
  }
 

@@ -426,6 +426,7 @@ public class Core : MonoBehaviour
 						carManager.cars[1].gameObject.GetComponent<Car>().CarTapped(false);
 						tutorial0.SetActive(false);
 						handPointer.SetActive(false);
+						KillPointer();
 					}
 					else if(tutorialState == 2 && tutorial1.activeSelf == true)
 					{

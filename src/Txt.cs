@@ -33,6 +33,7 @@ public class Txt : BaseObj
 			if (txt == null)
 			{
 				Util.trace("SET TEXT BUT WAS NULL");
+				return;
 			}
 
 			txt.text = value;

@@ -63,7 +63,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void TrafficSendsACrossingPairThenOtherDirectionsFaster()
+	public void TrafficSendsACrossingPairThenOtherDirectionsFasterAndRetrySendsAfresh()
 	{
 		Play.Game("wait 0.1");
 		string[] pair = { CarAt(0).direction, CarAt(1).direction };
@@ -73,6 +73,11 @@ public class GameTests
 		Assert.True(CarAt(2).gameObject.activeSelf);
 		Assert.DoesNotContain(CarAt(2).direction, pair);
 		Assert.True(Play.Core.carManager.speedIncrementer > 0.25f);
+		WaitForCrash();
+		Play.Do("wait 2.1");
+		int sent = Play.Core.carManager.carAmt;
+		Play.Do("click retryBtn", "wait 1");
+		Assert.Equal(sent + 2, Play.Core.carManager.carAmt);
 	}
 
 	[Fact]

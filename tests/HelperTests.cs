@@ -19,10 +19,11 @@ public class HelperTests
 		o.y = 2;
 		o.z = 3;
 		o.scale = 2;
-		o.rotation = 0.5;
+		o.rotation = 30;
 		Assert.Equal(new Vector3(1, 2, 3), o.transform.localPosition);
 		Assert.Equal(new Vector3(2, 2, 0), o.transform.localScale);
-		Assert.Equal(0.5, o.rotation);
+		Assert.Equal(30, o.transform.eulerAngles.z, 3);
+		Assert.Equal(30, o.rotation, 3);
 		o.alpha = 0.25;
 		Play.Do("wait 0.05");
 		Assert.Equal(0.25f, o._img.color.a);
@@ -44,9 +45,11 @@ public class HelperTests
 		button.touchable = false;
 		string log = Play.Do("click BaseButton::imageTest");
 		Assert.DoesNotContain("wiggly dwsoo", log);
-		Assert.Contains("image test fired", log);
+		Assert.DoesNotContain("image test fired", log);
 		button.touchable = true;
-		Assert.Contains("wiggly dwsoo", Play.Do("click BaseButton::imageTest"));
+		log = Play.Do("click BaseButton::imageTest");
+		Assert.Contains("wiggly dwsoo", log);
+		Assert.Contains("image test fired", log);
 	}
 
 	[Fact]
@@ -111,7 +114,7 @@ public class HelperTests
 		Assert.Equal(new Vector3(2, 1, 0), o.transform.localPosition);
 		Assert.Equal(2, updates.Last());
 		Assert.Equal(1, o.scale, 2);
-		Assert.Equal(90, o.transform.eulerAngles.z, 3);
+		Assert.Equal(90, o.rotation, 3);
 	}
 
 	[Fact]
