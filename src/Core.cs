@@ -71,7 +71,7 @@ public class Core : MonoBehaviour
 		tutorial2.SetActive(false);
 		handPointer.SetActive(false);
 
-		camShake = (CamShakeSimple)gameObject.AddComponent(typeof(CamShakeSimple));
+		camShake = gameObject.AddComponent<CamShakeSimple>();
 		camShake.mainCamera = Camera.main;
 		camShake.originalCameraPosition = Camera.main.transform.position;
 

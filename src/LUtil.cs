@@ -58,7 +58,7 @@ public static class Util {
 		_img.sprite = sprite;
 
 		bo._img = _img;
-		bo.trans.sizeDelta = new Vector2 (((float)sprite.texture.width) * 0.005f, ((float)sprite.texture.height)*0.005f);
+		bo.trans.sizeDelta = new Vector2 (sprite.texture.width * 0.005f, sprite.texture.height*0.005f);
 		_img.GetComponent<RectTransform> ().SetParent (go.transform);
 		go.GetComponent<RectTransform> ().SetParent (parent.transform);
 		return bo;
@@ -77,7 +77,7 @@ public static class Util {
 		btn._img = btn.imgContainer.AddComponent<UnityEngine.UI.Image>();
 		btn._img.sprite = sprite;
 		btn.imgContainer.GetComponent<RectTransform> ().SetParent (go.transform);
-		btn.imgContainer.GetComponent<RectTransform> ().sizeDelta = new Vector2 (((float)sprite.texture.width) * 0.005f, ((float)sprite.texture.height)*0.005f);
+		btn.imgContainer.GetComponent<RectTransform> ().sizeDelta = new Vector2 (sprite.texture.width * 0.005f, sprite.texture.height*0.005f);
 		Vector2 size = sprite.bounds.size;
 		boxCollider.size = new Vector3 (size.x*0.5f,size.y*0.5f,0.0f);
 		btn.trans.sizeDelta = new Vector2 (boxCollider.size.x, boxCollider.size.y);

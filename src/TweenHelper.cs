@@ -115,14 +115,12 @@ public static class TweenHelper
 
 	public static int delayed(System.Action _func, double _time)
 	{
-		LTDescr desc = LeanTween.delayedCall((float)_time, _func);
-		return desc.id;
+		return LeanTween.delayedCall((float)_time, _func).id;
 	}
 
 	public static int delayedParams(System.Action<object> _func, double _time, GenericObj _params = null)
 	{
-		LTDescr desc = LeanTween.delayedCall((float)_time, _func).setOnCompleteParam(_params);
-		return desc.id;
+		return LeanTween.delayedCall((float)_time, _func).setOnCompleteParam(_params).id;
 	}
 
 	public static void killDelayed(int _id)
