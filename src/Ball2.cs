@@ -46,11 +46,11 @@ public class Ball2 : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHan
 		RectTransformUtility.ScreenPointToWorldPointInRectangle (rectTransform, data.position, data.pressEventCamera, out globalMousePos);
 		// Moves by the change since the last event, then advances the origin; for example, a
 		// pointer at x 12 after x 10 adds 2 to x.
-		double newPosX = globalMousePos.x - originX;
-		double newPosY = globalMousePos.y - originY;
-		Util.trace ("DIFF X " + newPosX);
-		b.x += newPosX;
-		b.y += newPosY;
+		double diffX = globalMousePos.x - originX;
+		double diffY = globalMousePos.y - originY;
+		Util.trace ("DIFF X " + diffX);
+		b.x += diffX;
+		b.y += diffY;
 		originX = globalMousePos.x;
 		originY = globalMousePos.y;
 	}

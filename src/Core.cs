@@ -208,7 +208,7 @@ public class Core : MonoBehaviour
 		Util.trace("shazam");
 		Handheld.Vibrate();
 
-		NetworkReachability rr = Application.internetReachability;
+		NetworkReachability reachability = Application.internetReachability;
 	}
 
 	public void FadeOutLogo()
