@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The game's jobs (G1 to G15), played through the Player.
+// The game's jobs, played through the Player.
 public class GameTests
 {
 	static Car CarAt(int i) => Play.Core.carManager.cars[i].GetComponent<Car>();

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// The UI helpers' public calls (U1 to U8), made in the game's scene.
+// The UI helpers' public calls, made in the game's scene.
 public class HelperTests
 {
 	static GameObject Holder => Play.Find("ScoreHolder");

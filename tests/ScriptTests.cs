@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The scripts and tween demos (S1 to S5, T1 to T7), each started in its own scene in the Player.
+// The scripts and tween demos, each started in its own scene in the Player.
 public class ScriptTests
 {
 	static Transform Of(string name) => Play.Find(name).transform;
